@@ -1,0 +1,35 @@
+using System.Xml.Serialization;
+
+namespace WorkListTool.Models.Protocol
+{
+    /// <summary>
+    /// Step that adds the control liquid, with the same four pipetting parameter sets as AddLiquid
+    /// but without AddLiquidParameters.
+    /// </summary>
+    public class AddIC
+    {
+        [XmlAttribute("Type")]
+        public string? Type { get; set; }
+
+        [XmlAttribute("Class")]
+        public string? Class { get; set; }
+
+        [XmlElement("ScriptItemVersion")]
+        public string? ScriptItemVersion { get; set; }
+
+        [XmlElement("Number")]
+        public string? Number { get; set; }
+
+        [XmlElement("PipetParamSet")]
+        public PipetParamSet? PipetParamSet { get; set; }
+
+        [XmlElement("TipUsageParamSet")]
+        public TipUsageParamSet? TipUsageParamSet { get; set; }
+
+        [XmlElement("AspirateParamSet")]
+        public AspirateParamSet? AspirateParamSet { get; set; }
+
+        [XmlElement("DispenseParamSet")]
+        public DispenseParamSet? DispenseParamSet { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Xml.Serialization;
+
+namespace WorkListTool.Models.Protocol
+{
+    /// <summary>
+    /// Extractor incubation step with only a duration.
+    /// </summary>
+    public class IncubateExtractor
+    {
+        [XmlAttribute("Type")]
+        public string? Type { get; set; }
+
+        [XmlAttribute("Class")]
+        public string? Class { get; set; }
+
+        [XmlElement("ScriptItemVersion")]
+        public string? ScriptItemVersion { get; set; }
+
+        [XmlElement("Number")]
+        public string? Number { get; set; }
+
+        [XmlElement("Duration")]
+        public string? Duration { get; set; }
+    }
+}
