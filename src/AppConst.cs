@@ -1,3 +1,5 @@
+using WorkListTool.Views;
+
 namespace WorkListTool;
 
 public class AppConst

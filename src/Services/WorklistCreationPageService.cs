@@ -40,7 +40,7 @@ namespace WorkListTool.Services
                                              .OrderBy(s => s)
                                              .ToList();
 
-            QuickFileLogger.LogInfo($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] " +
+            QuickFileLogger.LogInfo($"[{AppConst.DATA_SELECTION}] " +
                                     $"{nameof(AvailableProtocols)} search - count : {protocolNames.Count} # " +
                                     $"Protocols: {string.Join(", ", protocolNames)}.", nameof(AvailableProtocols));
 
@@ -58,7 +58,7 @@ namespace WorkListTool.Services
                                              .OrderBy(s => s)
                                              .ToList();
 
-            QuickFileLogger.LogInfo($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] " +
+            QuickFileLogger.LogInfo($"[{AppConst.DATA_SELECTION}] " +
                                     $"{nameof(AvailableIcNames)} search - count for protocol '{protocolName}': {icNames.Count} # " +
                                     $"IC names: {string.Join(", ", icNames)}.", nameof(AvailableIcNames));
 
@@ -74,7 +74,7 @@ namespace WorkListTool.Services
                                        .OrderBy(s => s)
                                        .ToList();
 
-            QuickFileLogger.LogInfo($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] " +
+            QuickFileLogger.LogInfo($"[{AppConst.DATA_SELECTION}] " +
                                     $"{nameof(AvailableSampleLabware)} search - count: {labwareNames.Count} # " +
                                     $"Sample labware: {string.Join(", ", labwareNames)}.", nameof(AvailableSampleLabware));
 
@@ -90,7 +90,7 @@ namespace WorkListTool.Services
                                                         .OrderBy(s => s)
                                                         .ToList();
 
-            QuickFileLogger.LogInfo($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] " +
+            QuickFileLogger.LogInfo($"[{AppConst.DATA_SELECTION}] " +
                                     $"{nameof(AvailableElutionLabware)} search - count: {labwareNames.Count} # " +
                                     $"Elution labware: {string.Join(", ", labwareNames)}.", nameof(AvailableElutionLabware));
 
@@ -104,7 +104,7 @@ namespace WorkListTool.Services
 
             if (protocol == null)
             {
-                QuickFileLogger.LogWarning($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] {nameof(AvailableElutionVolume)} - " +
+                QuickFileLogger.LogWarning($"[{AppConst.DATA_SELECTION}] {nameof(AvailableElutionVolume)} - " +
                         $"No protocol found with name: {protocolName}.", nameof(AvailableElutionVolume));
                 return new List<string>();
             }
@@ -113,7 +113,7 @@ namespace WorkListTool.Services
 
             if (assayControlSets.Count == 0)
             {
-                QuickFileLogger.LogWarning($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] {nameof(AvailableElutionVolume)} - " +
+                QuickFileLogger.LogWarning($"[{AppConst.DATA_SELECTION}] {nameof(AvailableElutionVolume)} - " +
                         $"No assay control sets found for protocol: {protocolName}.", nameof(AvailableElutionVolume));
                 return new List<string>();
             }
@@ -126,7 +126,7 @@ namespace WorkListTool.Services
                 var acs = assayControlSets.FirstOrDefault(a => a.InternalControl?.Name == selectedIcName);
                 if (acs == null)
                 {
-                    QuickFileLogger.LogWarning($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] {nameof(AvailableElutionVolume)} - " +
+                    QuickFileLogger.LogWarning($"[{AppConst.DATA_SELECTION}] {nameof(AvailableElutionVolume)} - " +
                         $"No assay control sets found for protocol: {protocolName} and {selectedIcName}.", nameof(AvailableElutionVolume));
                     return new List<string>();
                 }
@@ -137,7 +137,7 @@ namespace WorkListTool.Services
                 volumes = GetVolumes(assayControlSets.First(), protocol).ToList();
             }
 
-            QuickFileLogger.LogInfo($"[{nameof(AppLogSection.USER_DATA_SELECTION)}] {nameof(AvailableElutionVolume)} - " +
+            QuickFileLogger.LogInfo($"[{AppConst.DATA_SELECTION}] {nameof(AvailableElutionVolume)} - " +
                     $"count {volumes.Count()} for protocol '{protocolName}' # " + 
                     $" IC '{selectedIcName}': {string.Join(", ", volumes)}.", nameof(AvailableElutionVolume));
 

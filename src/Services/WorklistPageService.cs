@@ -35,7 +35,7 @@ namespace WorkListTool.Services
             if (_worklistCollection.WorklistAwaiter != null)
             {
                 var worklists = await _worklistCollection.WorklistAwaiter;
-                _ = _worklistCollection.ReplaceWith(worklists);
+                _worklistCollection.ReplaceWith(worklists);
                 _worklistCollection.WorklistAwaiter = null;
             }
         }
@@ -46,7 +46,7 @@ namespace WorkListTool.Services
             // the item listed.
             if (TryRemoveFile(itemToRemove.FilePath))
             {
-                _ = _worklistCollection.Remove(new[] { itemToRemove });
+                _worklistCollection.Remove(new[] { itemToRemove });
                 return true;
             }
             return false;
@@ -69,9 +69,9 @@ namespace WorkListTool.Services
             // arm.
             var sortOption = sortBy switch
             {
-                "name" => _worklistCollection.CurrentSort == WorklistSortMode.NameAsc ? WorklistSortMode.NameDesc : WorklistSortMode.NameAsc,
-                "count" => _worklistCollection.CurrentSort == WorklistSortMode.Count ? WorklistSortMode.CountDesc : WorklistSortMode.Count,
-                "date" => _worklistCollection.CurrentSort == WorklistSortMode.Date ? WorklistSortMode.DateDesc : WorklistSortMode.Date
+                "name" => _worklistCollection.CurrentSort == WorklistSortMode.Name ? WorklistSortMode.NameDescending : WorklistSortMode.Name,
+                "count" => _worklistCollection.CurrentSort == WorklistSortMode.Count ? WorklistSortMode.CountDescending : WorklistSortMode.Count,
+                "date" => _worklistCollection.CurrentSort == WorklistSortMode.Date ? WorklistSortMode.DateDescending : WorklistSortMode.Date
             };
             _worklistCollection.SortBy(sortOption);
             return sortOption;

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls;
 using CommunityToolkit.Maui.Storage;
 
 using WorkListTool.Logger;
-using WorkListTool.Constants;
 using WorkListTool.Services;
 using WorkListTool.ViewModels.Items;
 using WorkListTool.ViewModels.Bases;
@@ -158,7 +157,7 @@ namespace WorkListTool.ViewModels
         {
             return new Command(async () =>
             {
-                QuickFileLogger.LogInfo($"[USER_ACTION] Attempting to quit {nameof(PageController.ConfigPage)}. " +
+                QuickFileLogger.LogInfo($"[USER_ACTION] Attempting to quit {AppConst.CONFIG_PAGE}. " +
                     $"Changes on page {(ChangesNotSaved ? $"not saved, popup will" : "saved, popup will not")} be displayed.", nameof(QuitPageOrDisplayPopupCommand));
 
                 if (ChangesNotSaved)
@@ -169,12 +168,12 @@ namespace WorkListTool.ViewModels
                     // skipped.
                     if (!result)
                     {
-                        QuickFileLogger.LogInfo($"[USER_ACTION] Staying on the {nameof(PageController.ConfigPage)} page.", nameof(QuitPageOrDisplayPopupCommand));
+                        QuickFileLogger.LogInfo($"[USER_ACTION] Staying on the {AppConst.CONFIG_PAGE} page.", nameof(QuitPageOrDisplayPopupCommand));
                         return;
                     }
                 }
 
-                QuickFileLogger.LogInfo($"[USER_ACTION] Leaving {nameof(PageController.ConfigPage)} page.", nameof(QuitPageOrDisplayPopupCommand));
+                QuickFileLogger.LogInfo($"[USER_ACTION] Leaving {AppConst.CONFIG_PAGE} page.", nameof(QuitPageOrDisplayPopupCommand));
                 GoToWorklistPageCommand.Execute(null);
             });
         }

@@ -194,7 +194,7 @@ public class WorklistsViewModel : BaseViewModel
 
         DeleteSingleItemCommand = new Command<WorklistFileInfo>(item =>
         {
-            QuickFileLogger.LogInfo($"[{nameof(LoggingActionContext.USER_ACTION)}] Try to delete worklist: {item?.FileName}.", nameof(InitiateCommands));
+            QuickFileLogger.LogInfo($"[{AppConst.USER_ACTION}] Try to delete worklist: {item?.FileName}.", nameof(InitiateCommands));
             // The page is rebuilt only when the service reports that the item was removed.
             if (_worklistPageService.Remove(item)) UpdatePagedItems();
         });
@@ -220,7 +220,7 @@ public class WorklistsViewModel : BaseViewModel
     public ICommand DisplayDeleteMultipleItemsPopupCommand(WarningPopupViewModel viewModel)
         => new Command(async () =>
         {
-            QuickFileLogger.LogInfo($"[{nameof(LoggingActionContext.USER_ACTION)}] " +
+            QuickFileLogger.LogInfo($"[{AppConst.USER_ACTION}] " +
                                     $"Try to delete {PagedItems.Count(w => w.IsChecked)} selected worklists.", nameof(DisplayDeleteMultipleItemsPopupCommand));
             var isConfirmed = await DisplayPopupAsync(new Views.Popups.WarningPopup(viewModel));
 
@@ -230,7 +230,7 @@ public class WorklistsViewModel : BaseViewModel
                 // never kept, because each refresh unchecks the page.
                 _worklistPageService.RemoveMultiple(PagedItems.Where(item => item.IsChecked));
                 // This count is read before UpdatePagedItems refreshes the collection.
-                QuickFileLogger.LogInfo($"[{nameof(LoggingActionContext.USER_ACTION)}] " +
+                QuickFileLogger.LogInfo($"[{AppConst.USER_ACTION}] " +
                                         $"Deleted {PagedItems.Count(w => w.IsChecked)} selected worklists.", nameof(DisplayDeleteMultipleItemsPopupCommand));
                 UpdatePagedItems();
                 return;

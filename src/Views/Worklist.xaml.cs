@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls;
 using WorkListTool.Helpers;
 using WorkListTool.Logger;
 using WorkListTool.ViewModels;
-using WorkListTool.WorkListComponents;
 
 namespace WorkListTool.Views;
 public partial class WorklistsPage : ContentPage

@@ -8,11 +8,137 @@ using Microsoft.Maui.Graphics;
 using WorkListTool.ViewModels;
 using WorkListTool.ViewModels.Items;
 using WorkListTool.Views.Controls;
+using WorkListTool.Views.Partials;
+using WorkListTool.Views.Popups;
 
 public partial class WorklistCreationPage : ContentPage
 {
+	/// <summary>
+	/// Overlays first, then header, bar, new-entry row, the entries list with row template bn, and
+	/// the save and cancel buttons.
+	/// </summary>
+	private void InitializeComponent()
+	{
+		static object FindResource(string key) => Application.Current!.Resources[key];
+
+		var rootGrid = new Grid();
+		var mainGrid = new Grid();
+
+		var entryTemplate = new DataTemplate();
+		var entryLoader = new bn { parentValues = new object[] { entryTemplate, this } };
+		entryTemplate.LoadTemplate = entryLoader.LoadDataTemplate;
+
+		// Overlays
+		var infoView = new InfoWorklistCreationView { ZIndex = 100 };
+		infoView.SetBinding(VisualElement.IsVisibleProperty, new Binding("InfoViewVisibility"));
+		rootGrid.Children.Add(infoView);
+
+		var notificationView = new NotificationView { ZIndex = 101 };
+		notificationView.SetBinding(BindableObject.BindingContextProperty, new Binding("NotificationContext"));
+		rootGrid.Children.Add(notificationView);
+
+		// Main layout
+		mainGrid.RowDefinitions = new RowDefinitionCollection(new RowDefinition(GridLength.Auto), new RowDefinition(GridLength.Auto),
+			new RowDefinition(GridLength.Auto), new RowDefinition(GridLength.Star), new RowDefinition(GridLength.Auto));
+		mainGrid.SetBinding(VisualElement.IsEnabledProperty, new Binding("IsPopupNotDisplayed"));
+		mainGrid.Children.Add(new HeaderView());
+
+		var barGrid = new Grid { Padding = new Thickness(30, 0, 30, 0), HeightRequest = 75, BackgroundColor = (Color)FindResource("PrimaryWhite") };
+		Grid.SetRow(barGrid, 1);
+		var titles = new VerticalStackLayout { VerticalOptions = LayoutOptions.Center };
+		titles.Children.Add(new Label { Style = (Style)FindResource("Regular14"), Text = "WORKLISTS" });
+		titles.Children.Add(new Label { Style = (Style)FindResource("Medium24"), Text = "New worklist" });
+		barGrid.Children.Add(titles);
+		var helpButton = new Button
+		{
+			Style = (Style)FindResource("TextButton"),
+			Text = "Help",
+			ImageSource = ImageSource.FromFile("info.png"),
+			ContentLayout = new Button.ButtonContentLayout(Button.ButtonContentLayout.ImagePosition.Left, 8),
+			HorizontalOptions = LayoutOptions.End,
+			VerticalOptions = LayoutOptions.Center
+		};
+		helpButton.SetBinding(Button.CommandProperty, new Binding("ShowInfoCommand"));
+		barGrid.Children.Add(helpButton);
+		mainGrid.Children.Add(barGrid);
+
+		// New-entry row, in the columns of the entry rows
+		var newEntryRow = new Grid { ColumnDefinitions = bn.CreateColumns(), ColumnSpacing = 5, Margin = new Thickness(16, 16, 16, 0) };
+		Grid.SetRow(newEntryRow, 2);
+
+		ValidationEntry AddEntry(int column, string label, string input)
+		{
+			var entry = new ValidationEntry { Label = label, IsReadOnly = false };
+			Grid.SetColumn(entry, column);
+			entry.SetBinding(ValidationEntry.TextProperty, new Binding(input + ".Text"));
+			entry.SetBinding(ValidationEntry.ValidationProperty, new Binding(input + ".ValidationText"));
+			entry.SetBinding(ValidationEntry.IsValidProperty, new Binding(input + ".IsValid"));
+			newEntryRow.Children.Add(entry);
+			return entry;
+		}
+
+		ValidationPicker AddPicker(int column, string label, string items, string input)
+		{
+			var picker = new ValidationPicker { Label = label };
+			Grid.SetColumn(picker, column);
+			picker.SetBinding(ValidationPicker.ItemsSourceProperty, new Binding(items));
+			picker.SetBinding(ValidationPicker.SelectedItemProperty, new Binding(input + ".Text"));
+			picker.SetBinding(ValidationPicker.ValidationProperty, new Binding(input + ".ValidationText"));
+			picker.SetBinding(ValidationPicker.IsValidProperty, new Binding(input + ".IsValid"));
+			newEntryRow.Children.Add(picker);
+			return picker;
+		}
+
+		AddEntry(1, "Sample ID", "SampleIdInput");
+		AddPicker(2, "Protocol", "AvailableProtocol", "SelectedProtocol");
+		AddPicker(3, "IC name", "AvailableIcName", "SelectedIcName")
+			.SetBinding(VisualElement.IsEnabledProperty, new Binding("SelectedIcName.IsEnabled"));
+		AddPicker(4, "Sample labware type", "AvailableSampleLabware", "SelectedSampleLabware");
+		AddEntry(5, "Elution rack ID", "ElutionRackIdInput");
+		AddPicker(6, "Elution volume", "AvailableElutionVolume", "SelectedElutionVolume");
+		AddPicker(7, "Elution labware type", "AvailableElutionLabware", "SelectedElutionLabware");
+
+		var addButton = new Button
+		{
+			Style = (Style)FindResource("BlueButton"),
+			Text = "ADD",
+			ImageSource = ImageSource.FromFile("plus.png"),
+			VerticalOptions = LayoutOptions.Center
+		};
+		Grid.SetColumn(addButton, 8);
+		addButton.SetBinding(Button.CommandProperty, new Binding("AddEntryCommand"));
+		newEntryRow.Children.Add(addButton);
+		mainGrid.Children.Add(newEntryRow);
+
+		// Entries
+		var entriesCollection = new CollectionView { ItemTemplate = entryTemplate, Margin = new Thickness(16) };
+		Grid.SetRow(entriesCollection, 3);
+		entriesCollection.SetBinding(ItemsView.ItemsSourceProperty, new Binding("Entries"));
+		mainGrid.Children.Add(entriesCollection);
+
+		// Buttons
+		var buttonBar = new HorizontalStackLayout { Spacing = 20, Margin = new Thickness(16), HorizontalOptions = LayoutOptions.End };
+		Grid.SetRow(buttonBar, 4);
+		var cancelButton = new Button { Style = (Style)FindResource("WhiteButton"), Text = "CANCEL" };
+		cancelButton.SetBinding(Button.CommandProperty, new Binding("CancelCommand"));
+		buttonBar.Children.Add(cancelButton);
+		var saveButton = new Button { Style = (Style)FindResource("WhiteButton"), Text = "SAVE" };
+		saveButton.SetBinding(Button.CommandProperty, new Binding("SaveWorklistCommand"));
+		saveButton.SetBinding(VisualElement.IsEnabledProperty, new Binding("IsSaveButtonEnable"));
+		buttonBar.Children.Add(saveButton);
+		var saveAndExitButton = new Button { Style = (Style)FindResource("BlueButton"), Text = "SAVE & EXIT" };
+		saveAndExitButton.SetBinding(Button.CommandProperty, new Binding("SaveWorklistAndExitCommand"));
+		buttonBar.Children.Add(saveAndExitButton);
+		mainGrid.Children.Add(buttonBar);
+
+		rootGrid.Children.Add(mainGrid);
+		Content = rootGrid;
+	}
+
 	private sealed partial class bn
 	{
+		internal object[] parentValues;
+
 		/// <summary>
 		/// Builds one worklist row, a root grid holding a display grid and an edit grid. Triggers
 		/// on IsEditMode switch between the two.
@@ -162,13 +288,13 @@ public partial class WorklistCreationPage : ContentPage
 
 		/// <summary>
 		/// Lookup goes through parentValues first, in their order, and only then falls back to
-		/// application resources. A provider counts only once its resources have been created.
+		/// application resources.
 		/// </summary>
 		private object GetResource(string key)
 		{
 			foreach (var parent in parentValues)
 			{
-				if (parent is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
+				if (parent is VisualElement provider && provider.Resources.TryGetValue(key, out var value))
 				{
 					return value;
 				}
@@ -199,7 +325,7 @@ public partial class WorklistCreationPage : ContentPage
 		/// presentation labels. The star columns total 180. For example, column 1 gets 25/180 of
 		/// the width left after the fixed 170-unit action column and the spacing.
 		/// </summary>
-		private static ColumnDefinitionCollection CreateColumns()
+		internal static ColumnDefinitionCollection CreateColumns()
 		{
 			return new ColumnDefinitionCollection(
 				new ColumnDefinition(new GridLength(5, GridUnitType.Star)),

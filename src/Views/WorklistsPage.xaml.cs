@@ -26,12 +26,12 @@ namespace WorkListTool.Views
             var contentGrid = new Grid();
 
             var noWorklistToDisplay = new VerticalStackLayout();
-            nameScope.RegisterName("NoWorklistToDisplay", noWorklistToDisplay);
+            ((INameScope)nameScope).RegisterName("NoWorklistToDisplay", noWorklistToDisplay);
             if (noWorklistToDisplay.StyleId == null)
                 noWorklistToDisplay.StyleId = "NoWorklistToDisplay";
 
             var displayingWorklists = new Grid();
-            nameScope.RegisterName("DisplayingWorklists", displayingWorklists);
+            ((INameScope)nameScope).RegisterName("DisplayingWorklists", displayingWorklists);
             if (displayingWorklists.StyleId == null)
                 displayingWorklists.StyleId = "DisplayingWorklists";
 

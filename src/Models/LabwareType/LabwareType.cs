@@ -1,3 +1,4 @@
+using WorkListTool.Models.Protocol;
 using System.Xml.Serialization;
 
 namespace WorkListTool.Models.LabwareType

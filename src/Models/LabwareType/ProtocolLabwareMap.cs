@@ -1,3 +1,4 @@
+using WorkListTool.Models.Protocol;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 

@@ -1,15 +1,14 @@
-using WorkListTool.ViewModels.Bases;
+using Microsoft.Maui.Controls;
 
 namespace WorkListTool.Views.Partials
 {
-    public partial class ConfigBarView : ContentView
+    public partial class HeaderView : ContentView
     {
         /// <summary>
-        /// Binds to ShowInfoCommand, so BindingContext must derive from BaseViewModel.
+        /// Bindings resolve against the hosting page's BaseViewModel, which supplies both commands.
         /// </summary>
-        public ConfigBarView()
+        public HeaderView()
         {
-            // Loads ConfigBarView.xaml; without it the bar stays empty.
             InitializeComponent();
         }
     }
