@@ -35,6 +35,8 @@ public class NotificationService : INotificationService
             await _ct.CancelAsync();
 
         _ct = new CancellationTokenSource();
+        // The loop keeps its own token: read from the field, it would be the next notification's.
+        var token = _ct.Token;
         
         _notificationViewModel.IsAlert   = type == NotificationType.Alert;
         _notificationViewModel.UpperText = title;
@@ -53,9 +55,9 @@ public class NotificationService : INotificationService
                     // Cancellation makes Task.Delay throw, which ends the task before
                     // CloseAndRefreshAllProperties is reached; the new notification then controls
                     // the view model.
-                    await Task.Delay(INTERVAL, _ct.Token);
+                    await Task.Delay(INTERVAL, token);
 
-                    if (_ct.IsCancellationRequested)
+                    if (token.IsCancellationRequested)
                         break;
 
                     _notificationViewModel.SetProgress(i / duration);
@@ -63,6 +65,6 @@ public class NotificationService : INotificationService
 
                 _notificationViewModel.CloseAndRefreshAllProperties();
             },
-            _ct.Token);
+            token);
     }
 }

@@ -618,10 +618,12 @@ namespace WorkListTool.ViewModels
 
         private IEnumerable<string> SplitSampleId(string sampleIdToSplit)
         {
-            // Empty or blank parts are dropped, so inputs such as "A,,B" or a trailing comma do
+            // Parts are trimmed, as the entries store them, so "A, B" is checked as "A" and "B";
+            // empty or blank parts are dropped, so inputs such as "A,,B" or a trailing comma do
             // not create empty IDs.
             return sampleIdToSplit
                 .Split(',')
+                .Select(s => s.Trim())
                 .Where(s => !string.IsNullOrWhiteSpace(s));
         }
 

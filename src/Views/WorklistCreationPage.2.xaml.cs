@@ -185,6 +185,12 @@ public partial class WorklistCreationPage : ContentPage
 			presentationView.Children.Add(CreateLabel(6, nameof(WorklistEntry.ElutionVolume)));
 			presentationView.Children.Add(CreateLabel(7, nameof(WorklistEntry.ElutionLabwareType)));
 
+			// A tap on the row starts editing it; EditEntryCommand takes the entry's Index.
+			var editTap = new TapGestureRecognizer();
+			editTap.SetBinding(TapGestureRecognizer.CommandProperty, CreateViewModelBinding("EditEntryCommand"));
+			editTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding(nameof(WorklistEntry.Index)));
+			presentationView.GestureRecognizers.Add(editTap);
+
 			var entryActions = new HorizontalStackLayout();
 			Grid.SetColumn(entryActions, 8);
 			var copyButton = CreateCommandButton("TextButton", "copy_small.png", "CopyEntryCommand");

@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using Newtonsoft.Json;
 using WinUIHost;
 using WorkListTool.Models;
@@ -44,10 +45,41 @@ static class TestApp
         }
     }
 
-    /// <summary>The popup open on top of the shell, as a user sees it.</summary>
-    public static T Popup<T>(this Shell shell) => (T)((ContentPage)shell.Navigation.ModalStack.Last()).Content.BindingContext;
+    /// <summary>Waits for the popup a command opened and gives it, open on top of the shell.</summary>
+    public static async Task<Page> Popup(this Shell shell)
+    {
+        await Until(() => shell.Navigation.ModalStack.Count == 1);
+        return shell.Navigation.ModalStack[0];
+    }
 
     public static IEnumerable<T> Find<T>(this Element root) => root.GetVisualTreeDescendants().OfType<T>();
+
+    /// <summary>Whether the element and every element around it are visible.</summary>
+    public static bool IsShown(this Element element) =>
+        element is not VisualElement { IsVisible: false } && (element.Parent == null || element.Parent.IsShown());
+
+    /// <summary>Presses the shown button with this text, or this command, as a click does.</summary>
+    public static void Press(this Element root, string text) =>
+        Press(root.Find<Button>().Single(b => b.Text == text && b.IsShown()));
+
+    public static void Press(this Element root, ICommand command) => Press(root.Find<Button>().Single(b => b.Command == command));
+
+    public static void Press(Button button)
+    {
+        Assert.True(button.IsEnabled, $"{button.Text} is disabled");
+        button.Command.Execute(button.CommandParameter);
+    }
+
+    /// <summary>The list's row for item, as the list's handler makes it from the row template.</summary>
+    public static View Row(this ItemsView list, object item)
+    {
+        var row = (View)list.ItemTemplate.CreateContent();
+        row.Parent = list;
+        row.BindingContext = item;
+        return row;
+    }
+
+    public static IServiceProvider Services => Application.Current!.Handler!.MauiContext!.Services;
 }
 
 /// <summary>A lab's four folders with protocol, assay control set and labware XML and worklist JSON files.</summary>
