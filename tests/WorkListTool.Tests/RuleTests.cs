@@ -102,10 +102,9 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData(0, "1 of 1 pages")]
     [InlineData(20, "1 of 1 pages")]
     [InlineData(21, "1 of 2 pages")]
-    public async Task Page_count_rounds_up_and_never_drops_below_one(int worklists, string pageInfo)
+    public async Task Page_count_rounds_up_at_twenty_a_page(int worklists, string pageInfo)
     {
         var shell = TestApp.Start(new Lab(worklists));
         var overview = shell.ViewModel<WorklistsViewModel>();

@@ -54,4 +54,31 @@ public class StartTests
         Directory.Delete(lab.Worklists, recursive: true);
         Assert.Equal("//CheckConfigPage", RunMain());
     }
+
+    [Fact]
+    public void Start_command_logs_into_todays_file_and_removes_log_files_older_than_seven_days()
+    {
+        var home = Directory.CreateTempSubdirectory("home").FullName;
+        var appData = Directory.CreateDirectory(Path.Combine(home, "WorkListTool")).FullName;
+        var old = Path.Combine(appData, "mitavik_log_01_01_26.txt");
+        var recent = Path.Combine(appData, "mitavik_log_02_01_26.txt");
+        File.WriteAllText(old, "");
+        File.SetCreationTime(old, DateTime.Now.AddDays(-8));
+        File.WriteAllText(recent, "");
+        File.SetCreationTime(recent, DateTime.Now.AddDays(-6));
+        var start = new ProcessStartInfo(Environment.ProcessPath!, ["exec", Path.Combine(AppContext.BaseDirectory, "WinUIHost.dll")])
+        {
+            RedirectStandardOutput = true
+        };
+        start.Environment["XDG_DATA_HOME"] = home;
+
+        using var host = Process.Start(start)!;
+        Assert.Equal("//CheckConfigPage", host.StandardOutput.ReadToEnd().Trim());
+        host.WaitForExit();
+
+        Assert.Equal(0, host.ExitCode);
+        Assert.Contains("is starting", File.ReadAllText(LogFile(appData)));
+        Assert.False(File.Exists(old));
+        Assert.True(File.Exists(recent));
+    }
 }
