@@ -66,7 +66,7 @@ public partial class WorklistCreationPage : ContentPage
 		var newEntryRow = new Grid { ColumnDefinitions = bn.CreateColumns(), ColumnSpacing = 5, Margin = new Thickness(16, 16, 16, 0) };
 		Grid.SetRow(newEntryRow, 2);
 
-		ValidationEntry AddEntry(int column, string label, string input)
+		void AddEntry(int column, string label, string input)
 		{
 			var entry = new ValidationEntry { Label = label, IsReadOnly = false };
 			Grid.SetColumn(entry, column);
@@ -74,7 +74,6 @@ public partial class WorklistCreationPage : ContentPage
 			entry.SetBinding(ValidationEntry.ValidationProperty, new Binding(input + ".ValidationText"));
 			entry.SetBinding(ValidationEntry.IsValidProperty, new Binding(input + ".IsValid"));
 			newEntryRow.Children.Add(entry);
-			return entry;
 		}
 
 		ValidationPicker AddPicker(int column, string label, string items, string input)
