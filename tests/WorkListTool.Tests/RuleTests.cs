@@ -138,7 +138,7 @@ public class RuleTests
 
         Assert.Equal(["ProtoA", "ProtoB"], protocols.Select(p => p.Header.ScriptName).Order());
         Assert.Contains($"Reading Protocol failed. File {Path.Combine(lab.Protocols, "broken.xml")}",
-            File.ReadAllText(Directory.GetFiles(TestApp.AppData, "mitavik_log_*.txt").Single()));
+            File.ReadAllText(TestApp.LogFile));
         Assert.Empty(await ParallelFileReader.ReadFilesAsync(Path.Combine(lab.Root, "missing"), "*.xml", XmlReaderHelper.Read<Protocol>));
     }
 

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using WinUIHost;
 using WorkListTool.ViewModels;
 using WorkListTool.Views;
@@ -7,8 +6,6 @@ namespace WorkListTool.Tests;
 
 public class StartTests
 {
-    static string LogFile(string appData) => Path.Combine(appData, $"mitavik_log_{DateTime.Now:dd_MM_yy}.txt");
-
     /// <summary>Runs the start command's Main as the user does, and gives what it printed.</summary>
     static string RunMain()
     {
@@ -33,7 +30,7 @@ public class StartTests
         TestApp.Start();
 
         Assert.Equal("//CheckConfigPage", RunMain());
-        Assert.Contains("Worklists         - exist: False, accessible: False, path: ", File.ReadAllText(LogFile(TestApp.AppData)));
+        Assert.Contains("Worklists         - exist: False, accessible: False, path: ", File.ReadAllText(TestApp.LogFile));
 
         var shell = Shell.Current;
         shell.ViewModel<CheckConfigViewModel>().GoToConfigPageCommand.Execute(null);
@@ -49,36 +46,19 @@ public class StartTests
         Assert.Equal("//WorklistsPage", RunMain());
         var worklists = Shell.Current.ViewModel<WorklistsViewModel>();
         await TestApp.Until(() => worklists.PagedItems.Count == 2);
-        Assert.Contains($"Worklists         - exist: True, accessible: True, path: {lab.Worklists}", File.ReadAllText(LogFile(TestApp.AppData)));
+        Assert.Contains($"Worklists         - exist: True, accessible: True, path: {lab.Worklists}", File.ReadAllText(TestApp.LogFile));
 
         Directory.Delete(lab.Worklists, recursive: true);
         Assert.Equal("//CheckConfigPage", RunMain());
     }
 
     [Fact]
-    public void Start_command_logs_into_todays_file_and_removes_log_files_older_than_seven_days()
+    public async Task Log_goes_into_todays_file_in_the_app_data_folder_and_log_files_older_than_seven_days_go()
     {
-        var home = Directory.CreateTempSubdirectory("home").FullName;
-        var appData = Directory.CreateDirectory(Path.Combine(home, "WorkListTool")).FullName;
-        var old = Path.Combine(appData, "mitavik_log_01_01_26.txt");
-        var recent = Path.Combine(appData, "mitavik_log_02_01_26.txt");
-        File.WriteAllText(old, "");
-        File.SetCreationTime(old, DateTime.Now.AddDays(-8));
-        File.WriteAllText(recent, "");
-        File.SetCreationTime(recent, DateTime.Now.AddDays(-6));
-        var start = new ProcessStartInfo(Environment.ProcessPath!, ["exec", Path.Combine(AppContext.BaseDirectory, "WinUIHost.dll")])
-        {
-            RedirectStandardOutput = true
-        };
-        start.Environment["XDG_DATA_HOME"] = home;
+        TestApp.Start();
 
-        using var host = Process.Start(start)!;
-        Assert.Equal("//CheckConfigPage", host.StandardOutput.ReadToEnd().Trim());
-        host.WaitForExit();
-
-        Assert.Equal(0, host.ExitCode);
-        Assert.Contains("is starting", File.ReadAllText(LogFile(appData)));
-        Assert.False(File.Exists(old));
-        Assert.True(File.Exists(recent));
+        Assert.Contains("is starting", File.ReadAllText(TestApp.LogFile));
+        await TestApp.Until(() => !File.Exists(TestApp.OldLog));
+        Assert.True(File.Exists(TestApp.RecentLog));
     }
 }

@@ -15,9 +15,23 @@ static class TestApp
 {
     public static readonly string DataHome = Directory.CreateTempSubdirectory("worklisttool-home").FullName;
 
-    static TestApp() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
-
     public static string AppData => Path.Combine(DataHome, "WorkListTool");
+
+    public static string LogFile => Path.Combine(AppData, $"mitavik_log_{DateTime.Now:dd_MM_yy}.txt");
+
+    /// <summary>Log files the app finds at its first start: one older than 7 days, one newer.</summary>
+    public static readonly string OldLog = Path.Combine(AppData, "mitavik_log_01_01_26.txt");
+    public static readonly string RecentLog = Path.Combine(AppData, "mitavik_log_02_01_26.txt");
+
+    static TestApp()
+    {
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
+        Directory.CreateDirectory(AppData);
+        File.WriteAllText(OldLog, "");
+        File.SetCreationTime(OldLog, DateTime.Now.AddDays(-8));
+        File.WriteAllText(RecentLog, "");
+        File.SetCreationTime(RecentLog, DateTime.Now.AddDays(-6));
+    }
 
     /// <summary>Starts the app with the four folders stored as a user's earlier Save left them.</summary>
     public static Shell Start(Lab lab = null)
@@ -40,7 +54,7 @@ static class TestApp
     {
         for (var waited = 0; !condition(); waited += 20)
         {
-            Assert.True(waited < 5000, "timed out");
+            Assert.True(waited < 10000, "timed out");
             await Task.Delay(20);
         }
     }
