@@ -51,6 +51,9 @@ public class ConfigTests
         await TestApp.Until(() => shell.CurrentPage is ConfigPage);
         var page = shell.CurrentPage;
         var config = shell.ViewModel<ConfigViewModel>();
+        page.Press("Help");
+        Assert.True(page.Find<InfoConfigView>().Single().IsShown());
+        page.Press(config.HideInfoCommand);
         Console.SetIn(new StringReader(string.Join('\n',
             "relative/folder", "", lab.Protocols, "/no/such/folder", lab.Acs, unwritable, lab.Labware, lab.Worklists)));
 
