@@ -11,8 +11,7 @@ public class CreationTests
 {
     static async Task<(Shell, Page, WorklistCreationViewModel)> Open(Lab lab)
     {
-        var shell = TestApp.Start(lab);
-        await TestApp.Until(() => shell.ViewModel<WorklistsViewModel>().WorklistInfo != null);
+        var (shell, _) = await TestApp.OpenWorklists(lab);
         shell.CurrentPage.Press("+ NEW WORKLIST");
         await TestApp.Until(() => shell.CurrentPage is WorklistCreationPage);
         return (shell, shell.CurrentPage, shell.ViewModel<WorklistCreationViewModel>());

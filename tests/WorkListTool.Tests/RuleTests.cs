@@ -106,9 +106,7 @@ public class RuleTests
     [InlineData(21, "1 of 2 pages")]
     public async Task Page_count_rounds_up_at_twenty_a_page(int worklists, string pageInfo)
     {
-        var shell = TestApp.Start(new Lab(worklists));
-        var overview = shell.ViewModel<WorklistsViewModel>();
-        await TestApp.Until(() => overview.PageInfo != null);
+        var (_, overview) = await TestApp.OpenWorklists(new Lab(worklists));
 
         Assert.Equal(pageInfo, overview.PageInfo);
     }
@@ -116,9 +114,7 @@ public class RuleTests
     [Fact]
     public async Task Deleting_the_last_worklist_of_the_last_page_moves_back_a_page()
     {
-        var shell = TestApp.Start(new Lab(41));
-        var overview = shell.ViewModel<WorklistsViewModel>();
-        await TestApp.Until(() => overview.PageInfo != null);
+        var (_, overview) = await TestApp.OpenWorklists(new Lab(41));
         overview.NextPageCommand.Execute(null);
         overview.NextPageCommand.Execute(null);
 

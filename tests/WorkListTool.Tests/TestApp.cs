@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using WinUIHost;
 using WorkListTool.Models;
 using WorkListTool.Services;
+using WorkListTool.ViewModels;
 using WorkListTool.ViewModels.Items;
 
 // The app runs on MAUI's static state (Application.Current, Shell.Current, preferences): one test at a time.
@@ -37,7 +38,7 @@ static class TestApp
     public static Shell Start(Lab lab = null)
     {
         WindowsHost.Start();
-        var storage = new StorageInfoService
+        _ = new StorageInfoService
         {
             ProtocolsDirPath = lab?.Protocols ?? "",
             AcsDirPath = lab?.Acs ?? "",
@@ -45,6 +46,15 @@ static class TestApp
             WorklistsDirPath = lab?.Worklists ?? ""
         };
         return WindowsHost.Start();
+    }
+
+    /// <summary>Starts the app on the lab's folders and waits until the worklists page has loaded its list.</summary>
+    public static async Task<(Shell, WorklistsViewModel)> OpenWorklists(Lab lab)
+    {
+        var shell = Start(lab);
+        var worklists = shell.ViewModel<WorklistsViewModel>();
+        await Until(() => worklists.WorklistInfo != null);
+        return (shell, worklists);
     }
 
     public static T ViewModel<T>(this Shell shell) => (T)shell.CurrentPage.BindingContext;

@@ -10,18 +10,10 @@ namespace WorkListTool.Tests;
 /// <summary>The worklists page: the overview, paging, sorting and deleting, and the header's About popup.</summary>
 public class WorklistsTests
 {
-    static async Task<(Shell, WorklistsViewModel)> Open(Lab lab)
-    {
-        var shell = TestApp.Start(lab);
-        var worklists = shell.ViewModel<WorklistsViewModel>();
-        await TestApp.Until(() => worklists.WorklistInfo != null);
-        return (shell, worklists);
-    }
-
     [Fact]
     public async Task About_popup_shows_the_app_name_and_version_and_closes()
     {
-        var (shell, worklists) = await Open(new Lab());
+        var (shell, worklists) = await TestApp.OpenWorklists(new Lab());
 
         shell.CurrentPage.Press("About the app");
         var popup = await shell.Popup();
@@ -37,7 +29,7 @@ public class WorklistsTests
     [Fact]
     public async Task Overview_pages_twenty_worklists_at_a_time_with_counts_and_dates()
     {
-        var (shell, worklists) = await Open(new Lab(45));
+        var (shell, worklists) = await TestApp.OpenWorklists(new Lab(45));
         var page = shell.CurrentPage;
 
         Assert.Equal(("1 - 20 of 45 worklists", "1 of 3 pages", 20), (worklists.WorklistInfo, worklists.PageInfo, worklists.PagedItems.Count));
@@ -53,7 +45,7 @@ public class WorklistsTests
         Assert.True(page.FindByName<VisualElement>("DisplayingWorklists").IsShown());
         Assert.False(page.FindByName<VisualElement>("NoWorklistToDisplay").IsShown());
 
-        (shell, worklists) = await Open(new Lab(0));
+        (shell, worklists) = await TestApp.OpenWorklists(new Lab(0));
         Assert.Equal(("0 worklists", "1 of 1 pages"), (worklists.WorklistInfo, worklists.PageInfo));
         Assert.True(shell.CurrentPage.FindByName<VisualElement>("NoWorklistToDisplay").IsShown());
         Assert.False(shell.CurrentPage.FindByName<VisualElement>("DisplayingWorklists").IsShown());
@@ -64,7 +56,7 @@ public class WorklistsTests
     {
         var lab = new Lab();
         Directory.Delete(lab.Labware, recursive: true);
-        var (shell, worklists) = await Open(lab);
+        var (shell, worklists) = await TestApp.OpenWorklists(lab);
         var alert = shell.CurrentPage.Find<Notification2View>().Single();
 
         Assert.True(alert.IsShown());
@@ -73,7 +65,7 @@ public class WorklistsTests
         alert.Press(worklists.CloseConfigurationAlertCommand);
         Assert.False(alert.IsShown());
 
-        (shell, worklists) = await Open(lab);
+        (shell, worklists) = await TestApp.OpenWorklists(lab);
         shell.CurrentPage.Find<Notification2View>().Single().Press("GO TO CONFIGURATION");
         await TestApp.Until(() => shell.CurrentPage is ConfigPage);
     }
@@ -85,7 +77,7 @@ public class WorklistsTests
         lab.AddWorklist("b.json", entries: 2, new DateTime(2026, 3, 1));
         lab.AddWorklist("a.json", entries: 3, new DateTime(2026, 1, 1));
         lab.AddWorklist("c.json", entries: 1, new DateTime(2026, 2, 1));
-        var (shell, worklists) = await Open(lab);
+        var (shell, worklists) = await TestApp.OpenWorklists(lab);
         string Order() => string.Concat(worklists.PagedItems.Select(w => w.FileName[0]));
 
         Assert.Equal("bca", Order());
@@ -111,7 +103,7 @@ public class WorklistsTests
     public async Task Deleting_one_worklist_deletes_its_file_and_updates_the_list()
     {
         var lab = new Lab(3);
-        var (shell, worklists) = await Open(lab);
+        var (shell, worklists) = await TestApp.OpenWorklists(lab);
         var list = shell.CurrentPage.Find<CollectionView>().Single();
         var item = worklists.PagedItems[1];
 
@@ -126,7 +118,7 @@ public class WorklistsTests
     public async Task Selected_worklists_are_deleted_after_yes_delete_and_kept_after_cancel()
     {
         var lab = new Lab(25);
-        var (shell, worklists) = await Open(lab);
+        var (shell, worklists) = await TestApp.OpenWorklists(lab);
         var page = shell.CurrentPage;
         var list = page.Find<CollectionView>().Single();
         foreach (var item in worklists.PagedItems.Take(2))
