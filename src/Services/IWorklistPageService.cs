@@ -9,6 +9,7 @@ namespace WorkListTool.Services;
 public interface IWorklistPageService
 {
     int WorklistCount { get; }
+    WorklistSortMode CurrentSort { get; }
     Task FeedCollectionWithWorklistsOnce();
 
     bool Remove(WorklistFileInfo itemToRemove);

@@ -26,6 +26,8 @@ namespace WorkListTool.Services
 
         public int WorklistCount => _worklistCollection.Worklists.Count;
 
+        public WorklistSortMode CurrentSort => _worklistCollection.CurrentSort;
+
         /// <summary>
         /// Loads the pending worklists into the store only once; clearing the awaiter afterwards
         /// makes later calls do nothing.

@@ -166,8 +166,9 @@ public class WorklistsViewModel : BaseViewModel
         if (IsPopupNotDisplayed)
         {
             await _worklistPageService.FeedCollectionWithWorklistsOnce();
-            // The sort indicators are shown as date-descending whenever the page loads.
-            SwitchSortingImage(WorklistSortMode.DateDescending);
+            // The sort indicators follow the store's current sort, date-descending until the user
+            // picks another.
+            SwitchSortingImage(_worklistPageService.CurrentSort);
             UpdatePagedItems();
         }
     }

@@ -86,6 +86,13 @@ public class WorklistsTests
         Assert.Equal("abc", Order());
         Assert.Same(ResourceImagesHelper.SortUpImage, worklists.NameSortImage);
         Assert.Same(ResourceImagesHelper.SortUpDownImage, worklists.DateSortImage);
+        shell.CurrentPage.Press("+ NEW WORKLIST");
+        await TestApp.Until(() => shell.CurrentPage is WorklistCreationPage);
+        shell.CurrentPage.Press("CANCEL");
+        await TestApp.Until(() => shell.CurrentPage is WorklistsPage);
+        Assert.Equal("abc", Order());
+        Assert.Same(ResourceImagesHelper.SortUpImage, worklists.NameSortImage);
+        Assert.Same(ResourceImagesHelper.SortUpDownImage, worklists.DateSortImage);
         worklists.SortCommand.Execute("name");
         Assert.Equal("cba", Order());
         Assert.Same(ResourceImagesHelper.SortDownImage, worklists.NameSortImage);
