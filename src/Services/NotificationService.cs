@@ -58,7 +58,7 @@ public class NotificationService : INotificationService
                     await Task.Delay(INTERVAL, token);
 
                     if (token.IsCancellationRequested)
-                        break;
+                        return;
 
                     _notificationViewModel.SetProgress(i / duration);
                 }

@@ -53,7 +53,7 @@ namespace WorkListTool.Services
             // an error.
             var icNames = _config.AssayControlSetsAsync.GetAwaiter().GetResult()
                                              .Where(n => n.ScriptName == protocolName)
-                                             .Select(a => a.InternalControl.Name)
+                                             .Select(a => a.InternalControl?.Name)
                                              .Where(s => !string.IsNullOrWhiteSpace(s))
                                              .OrderBy(s => s)
                                              .ToList();

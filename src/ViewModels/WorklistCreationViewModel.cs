@@ -282,8 +282,9 @@ namespace WorkListTool.ViewModels
             SelectedIcName.IsEnabled = IsNotEditing;
             IsICNameEditedEnabled = true;
             foreach (string icName in icNames) AvailableIcName.Add(icName);
-            // With exactly one IC name available it is selected automatically.
-            if (icNames.Count == 1) SelectedIcName.Text = icNames[0];
+            // With exactly one IC name available it is selected automatically in the new-entry
+            // row, but not while a row is being edited.
+            if (icNames.Count == 1 && IsNotEditing) SelectedIcName.Text = icNames[0];
         }
 
         private void InitiateCommands()
@@ -393,6 +394,8 @@ namespace WorkListTool.ViewModels
 
                 entry.IsEditMode = false;
                 IsNotEditing = true;
+                // The IC options go back to the new-entry row's protocol.
+                BindIcNameToPicker(SelectedProtocol.Text!);
                 _changesNotSaved = true;
                 CheckIsSaveButtonEnable();
             });
@@ -407,16 +410,15 @@ namespace WorkListTool.ViewModels
 
                 entry.IsEditMode = false;
                 IsNotEditing = true;
+                BindIcNameToPicker(SelectedProtocol.Text!);
             });
 
             SaveWorklistCommand = new Command(() =>
             {
                 QuickFileLogger.LogInfo("[USER_ACTION] Saving worklist.");
 
-                SaveWorklistToFileAndUpdateWorklist();
-                // The list is marked as saved right after the save call, whatever that call
-                // returned.
-                _changesNotSaved = false;
+                // The list is marked as saved only when the file was written.
+                if (SaveWorklistToFileAndUpdateWorklist()) _changesNotSaved = false;
                 CheckIsSaveButtonEnable();
             });
 
@@ -454,7 +456,8 @@ namespace WorkListTool.ViewModels
                 if (!isEmpty)
                 {
                     // Here a true result means the confirm button, "stay and complete", was
-                    // chosen, so the page stays. Any other answer saves and leaves.
+                    // chosen, so the page stays. Any other answer saves, and leaves once the file is
+                    // written.
                     if (await DisplayPopupAsync(new WarningPopup(viewModel)))
                     {
                         QuickFileLogger.LogInfo("[USER_ACTION] Staying on the WorklistCreationPage page.");
@@ -463,7 +466,8 @@ namespace WorkListTool.ViewModels
                 }
 
                 QuickFileLogger.LogInfo("[USER_ACTION] Saving worklist and exiting to worklist page.");
-                SaveWorklistToFileAndUpdateWorklist();
+                // A failed save keeps the page and its entries.
+                if (!SaveWorklistToFileAndUpdateWorklist()) return;
                 _changesNotSaved = false;
                 CheckIsSaveButtonEnable();
                 // Cleaning resets the file name, so the next worklist built on this page gets a
@@ -551,7 +555,7 @@ namespace WorkListTool.ViewModels
             bool isValid = true;
 
             SampleIdInput.ClearValidation();
-            if (string.IsNullOrWhiteSpace(SampleIdInput.Text))
+            if (string.IsNullOrWhiteSpace(SampleIdInput.Text) || !SplitSampleId(SampleIdInput.Text).Any())
             {
                 SampleIdInput.IsValid = isValid = false;
                 SampleIdInput.ValidationText = "Field is required";
@@ -649,10 +653,10 @@ namespace WorkListTool.ViewModels
             }
         }
 
-        private void SaveWorklistToFileAndUpdateWorklist()
+        private bool SaveWorklistToFileAndUpdateWorklist()
         {
-            // With no entries nothing is written and no notification is shown.
-            if (!Entries.Any()) return;
+            // With no entries nothing is written and no notification is shown; that is no failure.
+            if (!Entries.Any()) return true;
 
             DateTime currentDateTimeUtc = DateTime.UtcNow;
             Worklist worklist = new()
@@ -675,6 +679,8 @@ namespace WorkListTool.ViewModels
                     _notificationService.ShowNotification(NotificationType.Info, "Worklist was saved",
                         $"Your worklist has been saved as: {updatedWorklistFileInfo.FileName}", 3000);
                 }
+
+                return updatedWorklistFileInfo != null;
             }
             else
             {
@@ -686,6 +692,8 @@ namespace WorkListTool.ViewModels
                     _notificationService.ShowNotification(NotificationType.Info, "Worklist was updated",
                         $"Your worklist has been updated: {updatedWorklistFileInfo.FileName}", 3000);
                 }
+
+                return updatedWorklistFileInfo != null;
             }
         }
 

@@ -77,10 +77,15 @@ public class CreationTests
         var second = list.Row(creation.Entries[1]);
         var edit = second.Find<Grid>().Single(g => g.StyleId == "SingleEntryEditView");
 
+        Fill(page, "Sample ID", "S4");
+        Fill(page, "Protocol", "ProtoA");
+        Fill(page, "IC name", "IC2");
+
         var tap = (TapGestureRecognizer)second.Find<Grid>().Single(g => g.StyleId == "SingleEntryPresentation").GestureRecognizers.Single();
         tap.Command.Execute(tap.CommandParameter);
         Assert.True(creation.Entries[1].IsEditMode && edit.IsShown());
         Assert.Equal(("S2", "ProtoB", "ICB"), (creation.SampleIdEdited, creation.ProtocolEdited, creation.IcNameEdited));
+        Assert.NotEqual("ICB", creation.SelectedIcName.Text);
 
         edit.Find<ValidationEntry>().First().Find<Entry>().Single().Text = "S1";
         edit.Press(creation.ApproveEditEntryCommand);
@@ -88,17 +93,24 @@ public class CreationTests
         creation.SampleIdEdited = "S9";
         edit.Press(creation.ApproveEditEntryCommand);
         Assert.Equal(("S9", false), (creation.Entries[1].SampleID, edit.IsShown()));
+        Assert.True(creation.SelectedIcName.IsEnabled);
+        Assert.Equal(["IC1", "IC2"], creation.AvailableIcName);
 
         tap.Command.Execute(tap.CommandParameter);
         creation.SampleIdEdited = "S8";
         edit.Press(creation.AbandonEditEntryCommand);
         Assert.Equal(("S9", false, true), (creation.Entries[1].SampleID, creation.Entries[1].IsEditMode, creation.IsNotEditing));
+        page.Press("ADD");
+        Assert.Equal(("Field is required", 3), (creation.SelectedIcName.ValidationText, creation.Entries.Count));
+        Fill(page, "IC name", "IC2");
+        page.Press("ADD");
+        Assert.Equal(("S4", "ProtoA", "IC2"), (creation.Entries[3].SampleID, creation.Entries[3].Protocol, creation.Entries[3].ICName));
 
         list.Row(creation.Entries[0]).Press(creation.CopyEntryCommand);
         Assert.Equal(("ProtoB", "ICB", null), (creation.SelectedProtocol.Text, creation.SelectedIcName.Text, creation.SampleIdInput.Text));
 
         second.Press(creation.DeleteEntryCommand);
-        Assert.Equal([(1, "S1"), (2, "S3")], creation.Entries.Select(e => (e.Index, e.SampleID)));
+        Assert.Equal([(1, "S1"), (2, "S3"), (3, "S4")], creation.Entries.Select(e => (e.Index, e.SampleID)));
     }
 
     [Fact]
@@ -145,6 +157,16 @@ public class CreationTests
         await TestApp.Until(() => creation.IsPopupNotDisplayed);
         Assert.Same(page, shell.CurrentPage);
         Assert.Equal("S2", creation.SampleIdInput.Text);
+
+        // A save that cannot write its file keeps the page, its entries and the unsaved mark.
+        var away = lab.Worklists + "_away";
+        Directory.Move(lab.Worklists, away);
+        page.Press("SAVE & EXIT");
+        (await shell.Popup()).Press("SKIP");
+        await TestApp.Until(() => creation.IsPopupNotDisplayed);
+        Assert.Equal((page, 1), (shell.CurrentPage, creation.Entries.Count));
+        Directory.Move(away, lab.Worklists);
+
         page.Press("SAVE & EXIT");
         (await shell.Popup()).Press("SKIP");
         await TestApp.Until(() => shell.CurrentPage is WorklistsPage);
@@ -154,10 +176,14 @@ public class CreationTests
         await TestApp.Until(() => shell.CurrentPage is WorklistCreationPage);
         Assert.Empty(creation.Entries);
         Add(page, "S3");
+        Directory.Move(lab.Worklists, away);
+        page.Press("SAVE");
+        Assert.True(creation.IsSaveButtonEnable);
         page.Press("CANCEL");
         (await shell.Popup()).Press("STAY");
         await TestApp.Until(() => creation.IsPopupNotDisplayed);
         Assert.Single(creation.Entries);
+        Directory.Move(away, lab.Worklists);
         page.Press("CANCEL");
         (await shell.Popup()).Press("LEAVE");
         await TestApp.Until(() => shell.CurrentPage is WorklistsPage);

@@ -48,7 +48,10 @@ public class RuleTests
     [Fact]
     public void Protocol_is_required_the_ic_name_only_when_the_protocol_offers_some_and_the_rack_id_is_limited()
     {
-        var creation = Creation(new Lab());
+        var lab = new Lab();
+        // An assay control set without an internal control offers its protocol no IC name.
+        File.WriteAllText(Path.Combine(lab.Acs, "NoIC.xml"), "<AssayControlSet><ScriptName>ProtoC</ScriptName></AssayControlSet>");
+        var creation = Creation(lab);
 
         Assert.False(Add(creation, "A", protocol: null));
         Assert.Equal("Field is required", creation.SelectedProtocol.ValidationText);
