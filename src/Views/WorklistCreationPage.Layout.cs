@@ -14,7 +14,7 @@ using WorkListTool.Views.Popups;
 public partial class WorklistCreationPage : ContentPage
 {
 	/// <summary>
-	/// Overlays first, then header, bar, new-entry row, the entries list with row template bn, and
+	/// Overlays first, then header, bar, new-entry row, the entries list with its row template, and
 	/// the save and cancel buttons.
 	/// </summary>
 	private void InitializeComponent()
@@ -25,7 +25,7 @@ public partial class WorklistCreationPage : ContentPage
 		var mainGrid = new Grid();
 
 		var entryTemplate = new DataTemplate();
-		var entryLoader = new bn { parentValues = new object[] { entryTemplate, this } };
+		var entryLoader = new EntryTemplateLoader { parentValues = new object[] { entryTemplate, this } };
 		entryTemplate.LoadTemplate = entryLoader.LoadDataTemplate;
 
 		// Overlays
@@ -63,7 +63,7 @@ public partial class WorklistCreationPage : ContentPage
 		mainGrid.Children.Add(barGrid);
 
 		// New-entry row, in the columns of the entry rows
-		var newEntryRow = new Grid { ColumnDefinitions = bn.CreateColumns(), ColumnSpacing = 5, Margin = new Thickness(16, 16, 16, 0) };
+		var newEntryRow = new Grid { ColumnDefinitions = EntryTemplateLoader.CreateColumns(), ColumnSpacing = 5, Margin = new Thickness(16, 16, 16, 0) };
 		Grid.SetRow(newEntryRow, 2);
 
 		void AddEntry(int column, string label, string input)
@@ -134,7 +134,7 @@ public partial class WorklistCreationPage : ContentPage
 		Content = rootGrid;
 	}
 
-	private sealed partial class bn
+	private sealed partial class EntryTemplateLoader
 	{
 		internal object[] parentValues;
 
