@@ -150,11 +150,11 @@ public partial class WorklistCreationPage : ContentPage
 
 			// The name scope is attached to the row root so both child grids can be found by name
 			// within this row.
-			var nameScope = new NameScope();
+			INameScope nameScope = new NameScope();
 			NameScope.SetNameScope(entryView, nameScope);
-			((INameScope)nameScope).RegisterName("SingleEntryPresentation", presentationView);
+			nameScope.RegisterName("SingleEntryPresentation", presentationView);
 			presentationView.StyleId = "SingleEntryPresentation";
-			((INameScope)nameScope).RegisterName("SingleEntryEditView", editView);
+			nameScope.RegisterName("SingleEntryEditView", editView);
 			editView.StyleId = "SingleEntryEditView";
 
 			// Base colour is set before the IsOdd triggers, so the row still has a background when
