@@ -82,7 +82,7 @@ namespace WorkListTool.Views
             Grid.SetRow(contentGrid, 2);
             contentGrid.RowDefinitions = new RowDefinitionCollection(new RowDefinition(GridLength.Auto), new RowDefinition(GridLength.Star));
 
-            var configurationAlertView = new Notification2View();
+            var configurationAlertView = new ConfigurationAlertView();
             configurationAlertView.SetBinding(VisualElement.IsVisibleProperty, new Binding("IsConfigurationAlertVisible"));
             contentGrid.Children.Add(configurationAlertView);
 

@@ -57,7 +57,7 @@ public class WorklistsTests
         var lab = new Lab();
         Directory.Delete(lab.Labware, recursive: true);
         var (shell, worklists) = await TestApp.OpenWorklists(lab);
-        var alert = shell.CurrentPage.Find<Notification2View>().Single();
+        var alert = shell.CurrentPage.Find<ConfigurationAlertView>().Single();
 
         Assert.True(alert.IsShown());
         Assert.Equal(2, worklists.PagedItems.Count);
@@ -66,7 +66,7 @@ public class WorklistsTests
         Assert.False(alert.IsShown());
 
         (shell, worklists) = await TestApp.OpenWorklists(lab);
-        shell.CurrentPage.Find<Notification2View>().Single().Press("GO TO CONFIGURATION");
+        shell.CurrentPage.Find<ConfigurationAlertView>().Single().Press("GO TO CONFIGURATION");
         await TestApp.Until(() => shell.CurrentPage is ConfigPage);
     }
 

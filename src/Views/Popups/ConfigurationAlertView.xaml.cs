@@ -1,11 +1,11 @@
 namespace WorkListTool.Views.Popups;
 
-public partial class Notification2View : global::Microsoft.Maui.Controls.ContentView
+public partial class ConfigurationAlertView : global::Microsoft.Maui.Controls.ContentView
 {
     /// <summary>
     /// The worklists page's configuration alert; it binds to the page's WorklistsViewModel.
     /// </summary>
-    public Notification2View()
+    public ConfigurationAlertView()
     {
         InitializeComponent();
     }
