@@ -17,7 +17,7 @@ public static class JsonReaderHelper
         using var streamReader = new StreamReader(fileStream);
         // CloseInput is false because the using declarations already dispose the reader and
         // stream.
-        using var industryJsonReader = new JsonTextReader(streamReader)
+        using var jsonReader = new JsonTextReader(streamReader)
         {
             CloseInput = false,
             DateParseHandling = DateParseHandling.DateTime,
@@ -25,6 +25,6 @@ public static class JsonReaderHelper
         };
 
         var serializer = JsonSerializer.Create();
-        return serializer.Deserialize<T>(industryJsonReader);
+        return serializer.Deserialize<T>(jsonReader);
     }
 }

@@ -60,18 +60,17 @@ public class LoadDataService : ILoadDataService
     
     private Task<LabwareType[]> ReadAllLabwares()
     {
-        // The cast picks the Func<string, T> overload for the generic method group.
-        return ParallelFileReader.ReadFilesAsync(_storageInfo.LabwareDirPath, "*.xml", (Func<string, LabwareType>)XmlReaderHelper.Read<LabwareType>, 5);
+        return ParallelFileReader.ReadFilesAsync(_storageInfo.LabwareDirPath, "*.xml", XmlReaderHelper.Read<LabwareType>, 5);
     }
 
     private Task<AssayControlSet[]> ReadAllAcs()
     {
-        return ParallelFileReader.ReadFilesAsync(_storageInfo.AcsDirPath, "*.xml", (Func<string, AssayControlSet>)XmlReaderHelper.Read<AssayControlSet>, 5);
+        return ParallelFileReader.ReadFilesAsync(_storageInfo.AcsDirPath, "*.xml", XmlReaderHelper.Read<AssayControlSet>, 5);
     }
 
     private Task<Protocol[]> ReadAllProtocols()
     {
-        return ParallelFileReader.ReadFilesAsync(_storageInfo.ProtocolsDirPath, "*.xml", (Func<string, Protocol>)XmlReaderHelper.Read<Protocol>, 5);
+        return ParallelFileReader.ReadFilesAsync(_storageInfo.ProtocolsDirPath, "*.xml", XmlReaderHelper.Read<Protocol>, 5);
     }
     
     /// <summary>

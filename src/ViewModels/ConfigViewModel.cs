@@ -215,7 +215,7 @@ namespace WorkListTool.ViewModels
                     }
                     else
                     {
-                        AcsDirPath.ClearErrors(); ;
+                        AcsDirPath.ClearErrors();
                     }
                     break;
 

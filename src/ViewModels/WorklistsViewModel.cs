@@ -16,7 +16,7 @@ namespace WorkListTool.ViewModels;
 
 public class WorklistsViewModel : BaseViewModel
 {
-    public const int _pageSize = 20;
+    public const int PageSize = 20;
     private readonly IWorklistPageService _worklistPageService;
     private int _currentPageNumber = 1;
     private bool _canGoNext;
@@ -252,7 +252,7 @@ public class WorklistsViewModel : BaseViewModel
         // Ceiling division that never goes below one page. C# integer division truncates toward
         // zero, so 0 worklists gives (-1)/20 + 1 = 1, 20 gives 19/20 + 1 = 1 and 21 gives 20/20 +
         // 1 = 2.
-        TotalPagesCount = (_worklistPageService.WorklistCount - 1) / _pageSize + 1;
+        TotalPagesCount = (_worklistPageService.WorklistCount - 1) / PageSize + 1;
 
         // After deletions the list can shrink under the current page, e.g. 41 worklists on page 3
         // drop to 40, leaving 2 pages, so the page is pulled back to the last one.
@@ -271,7 +271,7 @@ public class WorklistsViewModel : BaseViewModel
 
     private void AddPagedItems()
     {
-        foreach (var item in _worklistPageService.GetItemsOnPage(CurrentPageNumber, _pageSize))
+        foreach (var item in _worklistPageService.GetItemsOnPage(CurrentPageNumber, PageSize))
         {
             // Keeps the delete button enabled while at least one item on the page is checked.
             item.PropertyChanged += OnItemPropertyChanged();

@@ -10,4 +10,4 @@ public partial class InfoWorklistCreationView : global::Microsoft.Maui.Controls.
     {
         InitializeComponent();
     }
-};
+}
